@@ -57,10 +57,8 @@ namespace LinqToVfp
 				foreach (var property in typeof(T).GetProperties())
 				{
 					// Field names hold at most 10 characters.
-					if (fields.TryGetValue(property.Name.Substring(0, Math.Min(10, property.Name.Length)), out var field))
-					{
-						property.SetValue(entity, Encoding.Latin1.GetString(data, record + field.Offset, field.Length).TrimEnd());
-					}
+					var field = fields[property.Name.Substring(0, Math.Min(10, property.Name.Length))];
+					property.SetValue(entity, Encoding.Latin1.GetString(data, record + field.Offset, field.Length).TrimEnd());
 				}
 				list.Add(entity);
 			}
