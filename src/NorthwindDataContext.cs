@@ -33,12 +33,12 @@ namespace WcfRiaExample.Web
 			: base(repository)
 		{
 			// Override DataContext's Provider to get the VfpQueryProvider
-			var provider = repository as DbEntityRepository;
+			var dbEntityRepository = repository as DbEntityRepository;
 			// Provider stays null when the repository is not a DbEntityRepository or its provider
 			// is not a VfpQueryProvider.
-			if (provider != null)
+			if (dbEntityRepository != null)
 			{
-				Provider = provider.Provider as VfpQueryProvider;
+				Provider = dbEntityRepository.Provider as VfpQueryProvider;
 			}
 		}
 
